@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using GameplayEntities;
 using noiseCloneFixes;
 using UnityEngine;
 using Xunit;
@@ -29,6 +30,16 @@ public class Host
             Console.SetOut(console);
         }
         return output.ToString();
+    }
+
+    public static T Model<T>(Character character, CharacterVariant variant) where T : PlayerModel, new()
+    {
+        T model = new GameObject(character.ToString()).AddComponent<T>();
+        model.player = new ALDOKEMAOMB(character, variant);
+        model.character = character;
+        model.variant = variant;
+        model.SetEntityVisuals();
+        return model;
     }
 }
 
