@@ -7,7 +7,7 @@ namespace GameplayEntities;
 public class BallEntity : VisualEntity
 {
     public List<string> candyballs = new List<string>();
-    public Transform[] hatTf = new Transform[0];
+    public Transform[] hatTf;
 
     public void AddExtraBallVisuals(float shock_scale)
     {
