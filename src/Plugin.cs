@@ -302,7 +302,7 @@ public class Plugin : BaseUnityPlugin
             }
             else
             {
-                AOOJOMIECLD legData = AOOJOMIECLD.HCFBCKBLLAH(Character.Candy, "runLegs", data.KGFMPDNFIEC(), __instance.standardScale, 74, (FKBHNEMDBMK)3);
+                AOOJOMIECLD legData = AOOJOMIECLD.HCFBCKBLLAH(Character.Candy, "runLegs", data.KGFMPDNFIEC(), __instance.standardScale, 74, (FKBHNEMDBMK)0);
                 DLC dlc = EPCDKLCABNC.LEMKFOAAMKA(Character.Candy, __instance.player.AIINAIDBHJI);
                 if (dlc != DLC.NONE)
                     legData.EDKLFODCINA = new Bundle(dlc);

@@ -8,14 +8,15 @@ namespace tests;
 public class PlayerModelTests
 {
     [Theory]
-    [InlineData(CharacterVariant.Special03, "Lair")]
-    [InlineData(CharacterVariant.Default, null)]
-    public void CandyFindsItsHeadBonesAndRunsOnNoiseLegs(CharacterVariant variant, string bundle)
+    [InlineData(CharacterVariant.Special03, 0, "Lair")]
+    [InlineData(CharacterVariant.Default, 0, null)]
+    [InlineData(CharacterVariant.Naked, 3, null)]
+    public void CandyFindsItsHeadBonesAndPicksItsLegModeByVariant(CharacterVariant variant, int mode, string bundle)
     {
         CandyPlayerModel candy = Host.Model<CandyPlayerModel>(Character.Candy, variant);
 
         AOOJOMIECLD legs = candy.GetVisual("runLegsVisual").model;
-        Assert.Equal((74, 3, bundle), (legs.AFPIBJADFLD, (int)legs.mode, legs.EDKLFODCINA?.name));
+        Assert.Equal((74, mode, bundle), (legs.AFPIBJADFLD, (int)legs.mode, legs.EDKLFODCINA?.name));
         Transform centerhead = candy.headTf.Find("centerhead");
         Assert.Equal(new[] { "hat", "jaw1", "jaw2", "jaw3", "jaw4" }, new[] { candy.hatTf.name, candy.jaw1Tf.name, candy.jaw2Tf.name, candy.jaw3Tf.name, candy.jaw4Tf.name });
         Assert.All(new[] { candy.hatTf, candy.jaw1Tf, candy.jaw2Tf, candy.jaw3Tf, candy.jaw4Tf }, bone => Assert.Same(centerhead, bone.parent));
