@@ -81,8 +81,8 @@ public class Plugin : BaseUnityPlugin
             // Higher render queue values draw later, so glow (1999) draws over grind, shock and
             // bubble (1998), and these draw over bunt (1900).
             __instance.GetVisual("glowVisual").SetAllMaterialsRenderQueue(1999);
-            List<int> frames = new List<int> { 0, 1, 2, 3, 4, 5, 6, 7, 8, 9, 10, 11, 12, 13, 14, 15 };
-            __instance.AddSpriteAnim("glow", frames, HHBCPNCDNDH.NKKIFJJEPOL(20), true, true);
+            List<int> glowFrames = new List<int> { 0, 1, 2, 3, 4, 5, 6, 7, 8, 9, 10, 11, 12, 13, 14, 15 };
+            __instance.AddSpriteAnim("glow", glowFrames, HHBCPNCDNDH.NKKIFJJEPOL(20), true, true);
             __instance.PlayAnim("off", "glowVisual");
             __instance.SetVisualSprite("grindVisual", "ballGrind", false, false, new JKMAAHELEMF(256, 256), default(JKMAAHELEMF), 0f, true, 0f, Layer.Foreground, default(Color32));
             __instance.GetVisual("grindVisual").SetAllMaterialsRenderQueue(1998);
@@ -90,16 +90,16 @@ public class Plugin : BaseUnityPlugin
             // shock_scale is used as given, unlike glow and bunt, which are multiplied by
             // standardScale.
             __instance.GetVisual("shockVisual").SetScale(Vector3.one * shock_scale);
-            List<int> frames2 = new List<int> { 0, 1, 2, 3, 4, 5, 6, 7, 8, 9, 10, 11 };
-            __instance.AddSpriteAnim("shock", frames2, HHBCPNCDNDH.NKKIFJJEPOL(20), true, true);
+            List<int> shockFrames = new List<int> { 0, 1, 2, 3, 4, 5, 6, 7, 8, 9, 10, 11 };
+            __instance.AddSpriteAnim("shock", shockFrames, HHBCPNCDNDH.NKKIFJJEPOL(20), true, true);
             __instance.PlayAnim("off", "shockVisual");
             __instance.GetVisual("shockVisual").SetAllMaterialsRenderQueue(1998);
             __instance.SetVisualSprite("buntVisual", "buntEffect", false, false, new JKMAAHELEMF(128, 128), default(JKMAAHELEMF), 0f, true, 0f, Layer.Foreground, default(Color32));
             Visual visual = __instance.GetVisual("buntVisual");
             visual.SetScale(Vector3.one * 0.6f * __instance.standardScale);
             visual.SetAllMaterialsRenderQueue(1900);
-            List<int> frames3 = new List<int> { 0, 1, 2, 3, 4 };
-            __instance.AddSpriteAnim("bunt", frames3, HHBCPNCDNDH.NKKIFJJEPOL(30), true, true);
+            List<int> buntFrames = new List<int> { 0, 1, 2, 3, 4 };
+            __instance.AddSpriteAnim("bunt", buntFrames, HHBCPNCDNDH.NKKIFJJEPOL(30), true, true);
             __instance.PlayAnim("off", "buntVisual");
             bool skate = false;
             bool cop_normal = false;
@@ -183,11 +183,11 @@ public class Plugin : BaseUnityPlugin
             }
             if (cop_lucha)
             {
-                AOOJOMIECLD data3 = AOOJOMIECLD.HCFBCKBLLAH(DLC.Lucha, "cuffLucha", new string[] { "cuffMat" }, 1f, 0, (FKBHNEMDBMK)0);
+                AOOJOMIECLD cuffLuchaData = AOOJOMIECLD.HCFBCKBLLAH(DLC.Lucha, "cuffLucha", new string[] { "cuffMat" }, 1f, 0, (FKBHNEMDBMK)0);
                 // The Lucha cuff is loaded from the ball visuals bundle, not from the Lucha DLC
                 // bundle that the other DLC models use.
-                data3.EDKLFODCINA = new Bundle(BundleType.BallEntityVisuals);
-                __instance.SetVisualModel("cuffLuchaVisual", data3, false, true);
+                cuffLuchaData.EDKLFODCINA = new Bundle(BundleType.BallEntityVisuals);
+                __instance.SetVisualModel("cuffLuchaVisual", cuffLuchaData, false, true);
                 __instance.GetVisual("cuffLuchaVisual").flipMode = FlipMode.FlipVertical;
                 __instance.SetScale(0.84f * __instance.standardScale, "cuffLuchaVisual");
                 __instance.PlayAnim("off", "cuffLuchaVisual");
