@@ -154,10 +154,9 @@ public class Plugin : BaseUnityPlugin
                 __instance.SetVisualModel(model_name, data, true, true);
                 __instance.GetVisual(model_name).flipMode = FlipMode.FlipVertical;
                 __instance.candyballs.Add(model_name);
-                Transform t = __instance.GetVisual(model_name).gameObject.transform;
                 // Find returns null when the model has no "centerhead/hat001" child, and that null
                 // is stored in the array.
-                __instance.hatTf[hat_idx] = t.Find("centerhead/hat001");
+                __instance.hatTf[hat_idx] = __instance.GetVisual(model_name).gameObject.transform.Find("centerhead/hat001");
                 ++hat_idx;
             }
             if (skate)
@@ -406,8 +405,7 @@ public class Plugin : BaseUnityPlugin
                             else
                                 mats[j] = og_map.MJJFEAGJICG[j];
                         }
-                        JPLELOFJOOH.NCBHPNHFLAJ map = new JPLELOFJOOH.NCBHPNHFLAJ(og_map.LALEEFJMMLH, cv, og_map.BADNNNCEKEF, mats, og_map.MIGKFLKFCIJ, DLC.NONE);
-                        mappings.Add(map);
+                        mappings.Add(new JPLELOFJOOH.NCBHPNHFLAJ(og_map.LALEEFJMMLH, cv, og_map.BADNNNCEKEF, mats, og_map.MIGKFLKFCIJ, DLC.NONE));
                         ++itr;
                     }
                     if (og_map.LALEEFJMMLH == Character.Bag)
